@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace ElleLia.Core.Architecture.Data
+{
+    public interface IObjectContainer : IContainer
+    {
+        ISceneContainer Scene { get; }
+        GameObject GameObject { get; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace ElleLia.Core.Architecture.Data
+{
+    public interface ISceneContainer : IContainer
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace ElleLia.VF.DateTime.Data
+{
+    public enum TimeOfDay
+    {
+        Morning,
+        Afternoon,
+        Evening,
+        Night
+    }
+}

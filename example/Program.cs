@@ -1,5 +1,5 @@
-// Plays the engine's part: builds the scene, fills serialized fields as Unity's serializer would, calls the
-// messages and moves the main camera away from the objects through one whole day.
+// Plays the engine's part: builds the scene, fills serialized fields, calls the messages and moves the
+// main camera away from the objects through one whole day.
 using System.Reflection;
 using ElleLia.Core.Architecture.Logic;
 using ElleLia.VF.ConstructionLights.Data;

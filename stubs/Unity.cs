@@ -18,9 +18,8 @@ namespace UnityEngine
 
     public class GameObject
     {
-        public GameObject(string p_name) => name = p_name;
+        public GameObject(string p_name) { }
 
-        public string name { get; set; }
         public Transform transform { get; } = new Transform();
         public bool activeSelf { get; private set; } = true;
 
@@ -29,7 +28,17 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component, new() => new T { gameObject = this };
     }
 
-    public class Component
+    public class Object
+    {
+        internal bool destroyed;
+
+        public static void Destroy(Object p_object) => p_object.destroyed = true;
+
+        public static bool operator ==(Object p_a, Object p_b) => p_a?.destroyed == false ? ReferenceEquals(p_a, p_b) : p_b?.destroyed != false;
+        public static bool operator !=(Object p_a, Object p_b) => !(p_a == p_b);
+    }
+
+    public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
@@ -37,7 +46,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled { get; set; } = true;
+        public bool enabled { get; set => field = destroyed ? throw new InvalidOperationException() : value; } = true;
     }
 
     public class MonoBehaviour : Behaviour { }

@@ -46,8 +46,9 @@ public class ConstructionLightsTests
         Light light = new GameObject("Light").AddComponent<Light>();
         VisualEffect effect = new GameObject("Effect").AddComponent<VisualEffect>();
         Serialize(installer, "_type", type);
-        Serialize(installer, "_lights", new[] { light });
-        Serialize(installer, "_visualEffects", new[] { effect });
+        // With an empty slot, as the inspector allows.
+        Serialize(installer, "_lights", new[] { light, null });
+        Serialize(installer, "_visualEffects", new[] { effect, null });
         Serialize(container, "_scene", _scene);
         Serialize(container, "_installers", new ObjectContainerInstaller[] { installer });
         container.Start();
@@ -135,6 +136,7 @@ public class ConstructionLightsTests
         var standalone = StartObject(ConstructionLightType.Standalone, Near);
         var offGrid = StartObject(ConstructionLightType.Standalone, new Vector3(-25f, 0f, -25f));
         offGrid.light.enabled = false;
+        UnityEngine.Object.Destroy(StartObject(ConstructionLightType.Standalone, Near).light);
 
         Frame(Near);
         Frame(Far);

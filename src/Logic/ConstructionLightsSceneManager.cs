@@ -18,8 +18,8 @@ namespace ElleLia.VF.ConstructionLights.Logic
         #region Private Subclasses
 
         /// <summary>
-        /// Holds the lights and effects whose owning object lies in this chunk; entries are never
-        /// removed.
+        /// Holds the lights and effects whose owning object lies in this chunk; destroyed entries are
+        /// dropped when the chunk is toggled.
         /// </summary>
         private class Chunk : IChunk
         {
@@ -28,6 +28,9 @@ namespace ElleLia.VF.ConstructionLights.Logic
 
             public void OnActive()
             {
+                _lights.RemoveAll(p_light => p_light == null);
+                _vfxs.RemoveAll(p_vfx => p_vfx == null);
+
                 foreach (Light light in _lights)
                 {
                     // Toggles the component only; a GameObject switched off by day stays off.
@@ -42,6 +45,9 @@ namespace ElleLia.VF.ConstructionLights.Logic
 
             public void OnDeactive()
             {
+                _lights.RemoveAll(p_light => p_light == null);
+                _vfxs.RemoveAll(p_vfx => p_vfx == null);
+
                 foreach (Light light in _lights)
                 {
                     light.enabled = false;
@@ -62,7 +68,7 @@ namespace ElleLia.VF.ConstructionLights.Logic
                 foreach(Light light in p_lights)
                 {
                     // Skips duplicates so registering the same object twice adds nothing.
-                    if (!_lights.Contains(light))
+                    if (light != null && !_lights.Contains(light))
                     {
                         _lights.Add(light);
                     }
@@ -73,7 +79,7 @@ namespace ElleLia.VF.ConstructionLights.Logic
             {
                 foreach (VisualEffect vfx in p_vfxs)
                 {
-                    if (!_vfxs.Contains(vfx))
+                    if (vfx != null && !_vfxs.Contains(vfx))
                     {
                         _vfxs.Add(vfx);
                     }

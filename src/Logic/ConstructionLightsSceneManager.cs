@@ -18,8 +18,8 @@ namespace ElleLia.VF.ConstructionLights.Logic
         #region Private Subclasses
 
         /// <summary>
-        /// Holds the lights and effects whose owning object lies in this chunk; destroyed entries are
-        /// dropped when the chunk is toggled.
+        /// Holds the lights and effects whose owning object lies in this chunk; empty and destroyed
+        /// entries are dropped when the chunk is toggled.
         /// </summary>
         private class Chunk : IChunk
         {
@@ -68,7 +68,7 @@ namespace ElleLia.VF.ConstructionLights.Logic
                 foreach(Light light in p_lights)
                 {
                     // Skips duplicates so registering the same object twice adds nothing.
-                    if (light != null && !_lights.Contains(light))
+                    if (!_lights.Contains(light))
                     {
                         _lights.Add(light);
                     }
@@ -79,7 +79,7 @@ namespace ElleLia.VF.ConstructionLights.Logic
             {
                 foreach (VisualEffect vfx in p_vfxs)
                 {
-                    if (vfx != null && !_vfxs.Contains(vfx))
+                    if (!_vfxs.Contains(vfx))
                     {
                         _vfxs.Add(vfx);
                     }
